@@ -1,0 +1,11 @@
+namespace AudienceNetwork
+{
+	/// <summary>
+	/// Full native ad or banner-sized native ad.
+	/// </summary>
+	internal enum NativeAdType
+	{
+		NativeAd,
+		NativeBannerAd
+	}
+}

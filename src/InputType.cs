@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Keyboard or mobile touch input.
+/// </summary>
+public enum InputType
+{
+	Keyboard,
+	Mobile
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Kinds of item.
+/// </summary>
+public enum ItemType
+{
+	Ring,
+	Mirror,
+	Spoiler
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Front or back trigger.
+/// </summary>
+public enum TriggerType
+{
+	Front,
+	Back
+}
