@@ -821,9 +821,8 @@ public class CanvasManager : MonoBehaviour
     {
         string[] MyData = mapText.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
         // Random.Range with int arguments excludes the upper bound, so StartPoint runs from 1 to
-        // MyData.Length - 1 and the chosen line is StartPoint - 1. The last line is never picked.
-        // A file with only one line gives Range(1, 1), which returns 1, so line 0 is used.
-        int StartPoint = UnityEngine.Random.Range(1, MyData.Length);
+        // MyData.Length and the chosen line is StartPoint - 1, any line of the file.
+        int StartPoint = UnityEngine.Random.Range(1, MyData.Length + 1);
 
         // The loop only finds the line at StartPoint - 1. If that line does not start with "Q.",
         // nothing is shown and the previous question and Answer stay on screen.
@@ -887,16 +886,16 @@ public class CanvasManager : MonoBehaviour
 
     private void ProcessGameDataFromStringHindi(string mapText)
     {
-        // The Hindi file is split on the letter "Q", so every chunk except possibly the first
-        // starts with "." when the file uses the "Q." prefix. Any other "Q" inside a question's
-        // text also starts a new chunk, and those chunks are skipped if they do not start with
-        // ".".
+        // The Hindi file is split on the letter "Q", so chunk 0 is empty and chunk n, from 1, is
+        // the file's line n, starting with "."; its sign is "WT" + n. Any other "Q" inside a
+        // question's text also starts a new chunk, and those chunks are skipped if they do not
+        // start with ".".
         string[] MyData = mapText.Split(new[] { "Q" }, StringSplitOptions.None);
         int StartPoint = UnityEngine.Random.Range(1, MyData.Length);
         MonoBehaviour.print("-------" + StartPoint);
         for (int i = 0; i < MyData.Length; i++)
         {
-            if (i == StartPoint - 1)
+            if (i == StartPoint)
             {
                 if (MyData[i].StartsWith(".", StringComparison.OrdinalIgnoreCase))
                 {

@@ -97,9 +97,8 @@ public class InputSystem1 : MonoBehaviour
             {
                 temp1 += Time.deltaTime * 3;
 
-                // This test on the negative side snaps temp1 to zero as soon as it reaches 0.9,
-                // which any value below zero already passes on the first step.
-                if (temp1 >= 0.9)
+                // Below zero it snaps to zero once it rises to -0.1 or above.
+                if (temp1 >= -0.1)
                 {
                     temp1 = 0;
                 }
@@ -306,7 +305,7 @@ public class InputSystem1 : MonoBehaviour
         PlayerPrefs.SetInt("SpawnPointNo", 0);
         PlayerPrefs.SetInt("watchVideoSuccess", 0);
         PlayerPrefs.SetInt("LevelFail", 0);
-        SceneManager.LoadSceneAsync("MYSCene");
+        SceneManager.LoadSceneAsync("Day_Car Bike");
         print("reset level");
     }
     public void BacktoHome()
@@ -320,7 +319,7 @@ public class InputSystem1 : MonoBehaviour
         PlayerPrefs.SetInt("LevelFail", 0);
         PlayerPrefs.SetInt("gameStart", 0);
         PlayerPrefs.SetInt("SpawnPointNo", 0);
-        SceneManager.LoadSceneAsync("Home");
+        SceneManager.LoadSceneAsync("MenuScene");
     }
 
     public void SetTrue(GameObject obj)
@@ -340,7 +339,7 @@ public class InputSystem1 : MonoBehaviour
         PlayerPrefs.SetInt("LevelFail", 0);
         PlayerPrefs.SetInt("SpawnPointNo", 0);
         PlayerPrefs.SetInt("watchVideoSuccess", 0);
-        SceneManager.LoadSceneAsync("MYSCene");
+        SceneManager.LoadSceneAsync("Day_Car Bike");
     }
     #region DailyRewardHandler
 

@@ -601,7 +601,7 @@ public class PauseMen : MonoBehaviour
         WWW www = new WWW("http://www.google.com");
 
         yield return www;
-        if (www == null)
+        if (www.error == null)
         {
             if (GoogleMobileAdsDemoScript.instance.rewardBasedVideo.IsLoaded() == false)
             {
