@@ -138,6 +138,8 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
+
 		public T AddComponent<T>() where T : Component, new()
 		{
 			if (typeof(T) == typeof(RectTransform) && !(transform is RectTransform))

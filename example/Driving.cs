@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Bike() { }
+	static void Car() { }
+}
