@@ -172,6 +172,12 @@ public static class Program
 		Engine.SendToObject(player, "OnCollisionEnter", new Collision(other));
 	}
 
+	static string Tint(Graphic g)
+	{
+		Color32 c = g.color;
+		return c.r == 255 && c.g == 255 && c.b == 255 && c.a == 255 ? "" : " " + c;
+	}
+
 	static void Show(Transform t, int depth)
 	{
 		GameObject g = t.gameObject;
@@ -180,8 +186,8 @@ public static class Program
 		{
 			switch (c)
 			{
-				case Text x: sb.Append(" Text=\"" + x.text + "\" " + x.color + (x.font ? " font=" + x.font.name : "")); break;
-				case Image x: sb.Append(" Image=" + (x.sprite ? x.sprite.name : "none") + " fill=" + x.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) + " " + x.color); break;
+				case Text x: sb.Append(" Text=\"" + x.text + "\"" + Tint(x) + (x.font ? " font=" + x.font.name : "") + (x.fontSize != 14 ? " size=" + x.fontSize : "")); break;
+				case Image x: sb.Append(" Image=" + (x.sprite ? x.sprite.name : "-") + (x.fillAmount < 1f ? " fill=" + x.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "") + Tint(x)); break;
 				case Button x: sb.Append(x.interactable ? " Button" : " Button(not interactable)"); break;
 				case Animator x: sb.Append(" Animator=" + (x.state ?? "-") + (x.enabled ? "" : "(disabled)")); break;
 				case AudioSource x: sb.Append(" Audio=" + (x.clip ? x.clip.name : "-") + (x.isPlaying ? " playing" : "") + (x.enabled ? "" : " disabled") + " pitch=" + x.pitch.ToString("0.0", CultureInfo.InvariantCulture) + (x.lastOneShot ? " last=" + x.lastOneShot.name : "")); break;

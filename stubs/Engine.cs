@@ -428,8 +428,24 @@ namespace UnityEngine
 			suspend++;
 			scenes[name]();
 			suspend--;
-			foreach (GameObject g in objects.ToList())
-				if (g.transform.parent == null) Refresh(g);
+			List<GameObject> roots = objects.Where(g => g.transform.parent == null).ToList();
+			foreach (GameObject g in roots) Mark(g, g.activeSelfValue);
+			foreach (GameObject g in roots) AwakenTree(g);
+		}
+
+		/// <summary>A loaded scene's objects are all active before the first Awake, so Awake can find them.</summary>
+		static void Mark(GameObject g, bool active)
+		{
+			g.inHierarchy = active;
+			foreach (Transform child in g.transform.children) Mark(child.gameObject, active && child.gameObject.activeSelfValue);
+		}
+
+		static void AwakenTree(GameObject g)
+		{
+			foreach (Component c in g.components.ToList())
+				if (g.inHierarchy && !(c is MonoBehaviour mb && mb.awoken)) Awaken(c);
+			foreach (Transform child in g.transform.children.ToList())
+				if (g.inHierarchy) AwakenTree(child.gameObject);
 		}
 
 		/// <summary>Every object of the scene, for the host's look-ups.</summary>
