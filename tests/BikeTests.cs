@@ -1,5 +1,4 @@
 using System.Net;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -320,19 +319,13 @@ public class BikeTests : Harness
 		Assert.Equal(Vector3.one, Obj("TryAgainButton").transform.localScale);
 		Assert.Equal(Vector3.zero, Obj("WatchButton").transform.localScale);
 
-		using (HttpListener server = new HttpListener())
+		using (HttpListener server = Serve())
 		{
-			int port = 20000 + System.Environment.ProcessId % 20000;
-			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			server.Start();
-			new Thread(() => { while (server.IsListening) { try { HttpListenerContext c = server.GetContext(); c.Response.StatusCode = 200; c.Response.Close(); } catch { } } }).Start();
-			WWW.Redirect = "http://127.0.0.1:" + port + "/";
 			StartBike(1);
 			Run("enter RoadArrowBefore\nexit RoadArrowBefore\nwait 1.5\nenter RoadArrowAfter\ncall PauseMen.ClickOnGetCoin\nwait 0.1");
 			Assert.Equal("No video ads available right now!", Text("AvailableText"));
 			GoogleMobileAdsDemoScript.instance.rewardBasedVideo.Fill();
 			Run("wait 1.6");
-			server.Stop();
 		}
 		Assert.Equal("Watch Full Video To Get Extra Chance.", Text("AvailableText"));
 		Player.transform.position = new Vector3(5f, 0f, 40f);
@@ -363,6 +356,22 @@ public class BikeTests : Harness
 		GoogleMobileAdsDemoScript.instance.interstitial.Fill();
 		Run("wait 0.5");
 		Assert.False(Obj("GiftIcon").activeSelf);
+	}
+
+	[Fact]
+	public void B10_AdsAreAskedForAgainWhenTheGameComesBackOnline()
+	{
+		StartBike(1);
+		var before = GoogleMobileAdsDemoScript.instance.interstitial;
+		Engine.Send(Object.FindObjectOfType<PauseMen>(), "OnApplicationPause", false);
+		Run("wait 0.1");
+		Assert.Same(before, GoogleMobileAdsDemoScript.instance.interstitial);
+		using (Serve())
+		{
+			Engine.Send(Object.FindObjectOfType<PauseMen>(), "OnApplicationPause", false);
+			Run("wait 0.1");
+		}
+		Assert.NotSame(before, GoogleMobileAdsDemoScript.instance.interstitial);
 	}
 
 	[Fact]

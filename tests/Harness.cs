@@ -38,6 +38,24 @@ public abstract class Harness
 		return string.Join("\n", Output.Skip(from));
 	}
 
+	/// <summary>A web server on this machine that answers 200, for the game's network checks.</summary>
+	protected static System.Net.HttpListener Serve()
+	{
+		var server = new System.Net.HttpListener();
+		string url = "http://127.0.0.1:" + (20000 + System.Environment.ProcessId % 20000) + "/";
+		server.Prefixes.Add(url);
+		server.Start();
+		new System.Threading.Thread(() =>
+		{
+			while (server.IsListening)
+			{
+				try { var c = server.GetContext(); c.Response.StatusCode = 200; c.Response.Close(); } catch { }
+			}
+		}).Start();
+		WWW.Redirect = url;
+		return server;
+	}
+
 	protected static GameObject Obj(string name) { return Program.Named(name); }
 
 	protected static T Get<T>(string name) where T : Component { return Program.Named(name).GetComponent<T>(); }
