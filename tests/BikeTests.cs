@@ -305,6 +305,12 @@ public class BikeTests : Harness
 		Run("call PauseMen.Continue\nwait 0.6\nwait 0.1");
 		Assert.Equal(5, PlayerPrefs.GetInt("SelectLevels"));
 		Assert.True(Obj("Levels_bike").transform.GetChild(5).gameObject.activeSelf);
+		GameObject first = Player;
+		Run("call PauseMen.Retry");
+		Assert.True(Obj("LoadingPanel").activeSelf);
+		Run("wait 0.6");
+		Assert.NotSame(first, Player);
+		Assert.True(Obj("Levels_bike").transform.GetChild(5).gameObject.activeSelf);
 		Run("call PauseMen.Exit\nwait 0.6");
 		Assert.Equal("MenuScene", SceneManager.GetActiveScene().name);
 	}
