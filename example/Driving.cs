@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -37,7 +38,7 @@ public static partial class Scenes
 	}
 
 	/// <summary>What the three driving scenes share, before and after their own canvas children.</summary>
-	static GameObject World(string levelsRoot, int levels, GameObject[] vehicles)
+	static GameObject World(string levelsRoot, int levels, GameObject[] vehicles, params string[] ownZones)
 	{
 		VehicleLoader loader = Go("VehicleLoader").With<VehicleLoader>();
 		loader.Vehicle = vehicles;
@@ -58,12 +59,14 @@ public static partial class Scenes
 		GameObject root = levelsRoot == null ? null : Go(levelsRoot);
 		for (int i = 0; i < levels; i++) Go("Level" + i, root);
 		GameObject zones = Go("Zones");
-		foreach (string zone in Zones) Trigger(zone, zones).AddComponent<StartPoint_Indicator_Script>();
+		foreach (string zone in Zones.Concat(ownZones)) Trigger(zone, zones).AddComponent<StartPoint_Indicator_Script>();
 		Trigger("TrackEdge", zones).AddComponent<gameover>();
-		Go("Devider", zones).AddComponent<BoxCollider>();
-		zones.transform.Find("Devider").gameObject.AddComponent<gameover>();
-		Go("Cone", zones).AddComponent<BoxCollider>();
-		zones.transform.Find("Cone").gameObject.AddComponent<gameover>();
+		foreach (string edge in new[] { "Devider", "Cone" })
+		{
+			GameObject g = Go(edge, zones);
+			g.AddComponent<BoxCollider>();
+			g.AddComponent<gameover>();
+		}
 		Trigger("LifePoint2", zones).transform.localPosition = new Vector3(0f, 0f, 120f);
 		return root;
 	}
@@ -257,8 +260,7 @@ public static partial class Scenes
 	{
 		bool parking = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Day_Parking";
 		GameObject prefabs = Go("Prefabs", null, false);
-		GameObject levels = World(parking ? null : "Levels_Car", parking ? 0 : 14, new[] { Automobile(prefabs) });
-		Trigger("Cylinder2", null).AddComponent<StartPoint_Indicator_Script>();
+		GameObject levels = World(parking ? null : "Levels_Car", parking ? 0 : 14, new[] { Automobile(prefabs) }, "Cylinder2");
 
 		GameObject canvas = Ui("Canvas", null);
 		InputSystem input = CarCanvas(canvas);
