@@ -151,12 +151,19 @@ public static class Program
 		p.SetValue(c, Convert(parts[1], p.PropertyType));
 	}
 
+	/// <summary>The active object that the Player meets, and the Player.</summary>
+	static GameObject Meeting(string name, out GameObject player)
+	{
+		player = GameObject.FindWithTag("Player");
+		GameObject other = Named(name);
+		if (player == null || !other.activeInHierarchy) throw new ArgumentException("no active Player or " + name);
+		return other;
+	}
+
 	/// <summary>The Player's collider meets the named object's trigger; both get the message.</summary>
 	static void Touch(string name, string message)
 	{
-		GameObject player = GameObject.FindWithTag("Player");
-		GameObject zone = Named(name);
-		if (player == null || !zone.activeInHierarchy) throw new ArgumentException("no active Player or " + name);
+		GameObject zone = Meeting(name, out GameObject player);
 		Collider zoneCollider = zone.GetComponent<Collider>();
 		if (zoneCollider != null && !zoneCollider.enabled) return;
 		Engine.SendToObject(zone, message, player.GetComponent<Collider>());
@@ -165,9 +172,7 @@ public static class Program
 
 	static void Hit(string name)
 	{
-		GameObject player = GameObject.FindWithTag("Player");
-		GameObject other = Named(name);
-		if (player == null || !other.activeInHierarchy) throw new ArgumentException("no active Player or " + name);
+		GameObject other = Meeting(name, out GameObject player);
 		Engine.SendToObject(other, "OnCollisionEnter", new Collision(player));
 		Engine.SendToObject(player, "OnCollisionEnter", new Collision(other));
 	}

@@ -112,8 +112,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; private set; }
 		public Collision(GameObject other) { gameObject = other; }
-		public Transform transform { get { return gameObject.transform; } }
-		public Collider collider { get { return gameObject.GetComponent<Collider>(); } }
 	}
 
 	public struct RaycastHit

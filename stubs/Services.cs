@@ -81,9 +81,6 @@ namespace UnityEngine
 		{
 			return Values.TryGetValue(key, out string v) ? v.Substring(1) : null;
 		}
-
-		/// <summary>Forgets what was read, so the next call reads FilePath again.</summary>
-		public static void Reload() { values = null; }
 	}
 
 	public class TextAsset : Object
