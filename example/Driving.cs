@@ -49,6 +49,7 @@ public static partial class Scenes
 		Go("RotateCamera", Go("Scene Management"));
 		Go("Roots", Go("RTO Scene"));
 		GameObject gate = Go("FinishGate", null, true, "FinishGate");
+		gate.transform.position = new Vector3(0f, 0f, 150f);
 		Go("Gate", gate);
 		Go("CameraPoint", gate).transform.localPosition = new Vector3(0f, 3f, -8f);
 		CameraManager cameras = Go("CameraManager").With<CameraManager>();

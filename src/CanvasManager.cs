@@ -1232,10 +1232,10 @@ public class CanvasManager : MonoBehaviour
     IEnumerator emoji_text_anim()
     {
         // The label slides from y -52 up to -40 in steps of 2.
-        while (emoj.transform.GetChild(0).GetComponent<RectTransform>().anchoredPosition.y > -40f)
+        while (emoj.transform.GetChild(0).GetComponent<RectTransform>().anchoredPosition.y < -40f)
         {
             yield return new WaitForSeconds(0.01f);
-            emoj.transform.GetChild(0).GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, emoj.transform.GetChild(0).GetComponent<RectTransform>().anchoredPosition.y - 2f);
+            emoj.transform.GetChild(0).GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, emoj.transform.GetChild(0).GetComponent<RectTransform>().anchoredPosition.y + 2f);
         }
     }
 

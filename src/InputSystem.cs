@@ -34,6 +34,7 @@ public class InputSystem : MonoBehaviour
         GameObject.FindWithTag("Player").transform.Find("Lights").GetChild(2).gameObject.SetActive(false);
         throttle = true;
         motorInput = 1;
+        PauseMen.instance.Pausebtn.interactable = true;
     }
 
     public void ThrottleRelease()

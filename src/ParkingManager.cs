@@ -21,6 +21,8 @@ public class ParkingManager : MonoBehaviour
 
 	private float timeLeft;
 
+	private float levelTime;
+
 	private void Awake()
 	{
 		instance = this;
@@ -34,7 +36,7 @@ public class ParkingManager : MonoBehaviour
 		}
 		if (level < InputSystem1.BikeLevelTime.Length)
 		{
-			timeLeft = InputSystem1.BikeLevelTime[level];
+			timeLeft = levelTime = InputSystem1.BikeLevelTime[level];
 		}
 	}
 
@@ -48,6 +50,7 @@ public class ParkingManager : MonoBehaviour
 		if (timeLeft <= 0f)
 		{
 			timeLimit = false;
+			timeLeft = levelTime;
 			Time.timeScale = 0f;
 			StartPoint_Indicator_Script.instance.LabelOn("Your Time Is Over.");
 			StartPoint_Indicator_Script.instance.FailedMenu();

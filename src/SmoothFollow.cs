@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On the main camera: follows the target from behind and above, easing toward it each frame.
+/// On the main camera: follows the target from behind and above, easing toward it each frame,
+/// until finishCameraFollow takes the camera to the finish gate.
 /// </summary>
 public class SmoothFollow : MonoBehaviour
 {
@@ -13,7 +14,7 @@ public class SmoothFollow : MonoBehaviour
 
 	private void LateUpdate()
 	{
-		if (!target)
+		if (!target || finishCameraFollow.flag)
 		{
 			return;
 		}

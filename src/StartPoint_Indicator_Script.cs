@@ -101,10 +101,10 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 		{
 			if (other.tag == "Player")
 			{
-				if (SceneManager.GetActiveScene().name == "Day_Car")
+				if (SceneManager.GetActiveScene().name == "Day_Car" || SceneManager.GetActiveScene().name == "Day_Parking")
 				{
-					// Leaving the End Point zone ends the run; scenes other than Day_Car are taken
-					// to use the motorcycle controller.
+					// Leaving the End Point zone ends the run; the car scenes use the car's
+					// controller, the bike scene the motorcycle controller.
 					VehicleController2017.instsnce.Gamestart = false;
 				}
 				else
@@ -119,7 +119,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 			{
 				return;
 			}
-			if (SceneManager.GetActiveScene().name == "Day_Car")
+			if (SceneManager.GetActiveScene().name == "Day_Car" || SceneManager.GetActiveScene().name == "Day_Parking")
 			{
 				// The low-slip friction is applied on exit only while the player is pressing
 				// neither throttle nor brake.
@@ -346,19 +346,20 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 		}
 		else if (base.name == "BackWard")
 		{
-			// CarType is set for any collider entering, before the Player tag check.
-			InputSystem.instance.CarType = "Reverse";
+			// CarType is set when the player enters, in the car scenes only.
 			if (!(other.tag == "Player"))
 			{
 				return;
 			}
 			if (SceneManager.GetActiveScene().name == "Day_Car")
 			{
+				InputSystem.instance.CarType = "Reverse";
 				LabelOn("Drive Backward.");
 				PauseMen.instance.labeloff(Label);
 			}
 			else if (SceneManager.GetActiveScene().name == "Day_Parking")
 			{
+				InputSystem.instance.CarType = "Reverse";
 				LabelOn("Please Follow Instructions And Drive Backward.");
 				StartCoroutine(LabelOff(3));
 			}
@@ -505,7 +506,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 	{
 		if ((base.name == "Cylinder" || base.name == "Cylinder2") && other.tag == "Player")
 		{
-			if (SceneManager.GetActiveScene().name == "Day_Car")
+			if (SceneManager.GetActiveScene().name == "Day_Car" || SceneManager.GetActiveScene().name == "Day_Parking")
 			{
 				// With no input the car is nudged by -0.1 on Cylinder and +0.1 on Cylinder2,
 				// giving a slight roll back or forward.

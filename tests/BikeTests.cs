@@ -168,6 +168,9 @@ public class BikeTests : Harness
 	public void B5_ZoneMessagesAndATurnWithoutIndicatorFails()
 	{
 		StartBike(1);
+		InputSystem.instance = null; // a fresh start: no car scene has run yet
+		Run("enter BackWard");
+		Assert.Equal("Drive Backward.", Text("Text"));
 		Run("enter Start Point");
 		Assert.Equal("Please Follow Instructions.", Text("Text"));
 		Assert.False(Get<BoxCollider>("Start Point").enabled);
@@ -259,11 +262,12 @@ public class BikeTests : Harness
 		Assert.Equal(4, PlayerPrefs.GetInt("LevelID_Bike"));
 		Assert.Equal("LevelComplete", Get<AudioSource>("SoundManager").lastOneShot.name);
 		Run("wait 3");
-		Assert.True((Camera.main.transform.position - Obj("CameraPoint").transform.position).magnitude < 3f);
+		Vector3 camera = Camera.main.transform.position;
+		Assert.True((camera - Obj("CameraPoint").transform.position).magnitude < (camera - Player.transform.position).magnitude);
 	}
 
 	[Fact]
-	public void B7_TheLevelClockStartsAtTheFirstThrottleAndFailsAtZero()
+	public void B7_TheLevelClockStartsAtTheFirstThrottleFailsAtZeroAndRefillsForAnExtraChance()
 	{
 		StartBike(3);
 		Run("wait 25");
@@ -274,6 +278,10 @@ public class BikeTests : Harness
 		Assert.True(Obj("FailedMenu").activeSelf);
 		Assert.Equal("Your Time Is Over.", Reason);
 		Assert.Equal(0f, Time.timeScale);
+		Run("call PauseMen.GiveExtraChance\ncall InputSystem1.Throttle\nwait 19.5");
+		Assert.False(Obj("FailedMenu").activeSelf);
+		Run("wait 0.6");
+		Assert.True(Obj("FailedMenu").activeSelf);
 	}
 
 	[Fact]

@@ -102,6 +102,13 @@ public class CarTests : Harness
 		Assert.True(Get<BoxCollider>("Start Point").enabled);
 		Run("enter BackWard");
 		Assert.Equal("Please Follow Instructions And Drive Backward.", Text("Text"));
+		Run("set VehicleController2017.Gamestart true\nexit End Point\nexit Cylinder");
+		Assert.False(VehicleController2017.instsnce.Gamestart);
+		Assert.Equal(0.25f, Wheel(0).sidewaysFriction.extremumSlip);
+		Run("stay Cylinder2");
+		Assert.Equal(0.1f, InputSystem.instance.motorInput);
+		Run("stay Cylinder");
+		Assert.Equal(-0.1f, InputSystem.instance.motorInput);
 		Run("hit Cone\nwait 0.1");
 		Assert.False(Obj("FailedMenu").activeSelf);
 		Run("hit Devider\nwait 0.1");
@@ -112,6 +119,8 @@ public class CarTests : Harness
 	public void C4_CarPauseSteeringSwapMirrorAndExtraChance()
 	{
 		StartCar("Day_Parking", 16);
+		Run("call InputSystem.Throttle\ncall InputSystem.ThrottleRelease");
+		Assert.True(Get<Button>("Pause").interactable);
 		Run("wait 3.1\ncall InputSystem.Rightindicator\ncall PauseMen.Pause");
 		Assert.True(Obj("PauseMenu").activeSelf);
 		Assert.False(Get<AudioSource>("GearHandle").enabled);

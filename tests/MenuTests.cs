@@ -183,6 +183,7 @@ public class MenuTests : Harness
 		Assert.Equal(rate.GetChild(5).GetComponent<RectTransform>().anchoredPosition.x, Obj("Main_emoji").GetComponent<RectTransform>().anchoredPosition.x);
 		Assert.Equal("BigEmoji4", Get<Image>("Main_emoji").sprite.name);
 		Assert.Equal(20, rate.GetChild(5).GetChild(0).GetComponent<Text>().fontSize);
+		Assert.Equal(new Vector2(0f, -40f), rate.GetChild(5).GetChild(0).GetComponent<RectTransform>().anchoredPosition);
 		Run("call CanvasManager.resetpanelExit");
 		Assert.Equal(17, rate.GetChild(5).GetChild(0).GetComponent<Text>().fontSize);
 		string printed = Run("call CanvasManager.RateApp\ncall CanvasManager.MoreGames\nwait 0.6\ncall CanvasManager.YesButton");
