@@ -26,10 +26,13 @@ public class ClothEquipmentizer : MonoBehaviour
 		var tt = smr.bones;
 		for(var i=0; i<tt.Length; ++i){
 			var name = tt[i].name;
+			Transform bone;
 			//同名のボーンがない場合は debug break
-			if( !dict.TryGetValue(name, out tt[i]) ) {
+			if( !dict.TryGetValue(name, out bone) ) {
 				Debug.LogError("failed to get bone: "+ name);
 				Debug.Break();
+			} else {
+				tt[i] = bone;
 			}
 		}
 		//この SkinnedMeshRenderer コンポーネントのボーンの配列を更新

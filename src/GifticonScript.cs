@@ -22,6 +22,7 @@ public class GifticonScript : MonoBehaviour
 			if (PlayerPrefs.GetInt ("ads", 0) == 0) {
 				if (GoogleMobileAdsDemoScript.instance.interstitial.IsLoaded () && Gift_CardPlay.activeSelf == false) {
 					Gift_CardPlay.SetActive (true);
+					Gift_CardPlay.GetComponent<Animator> ().Play ("GiftPopUpAnim");
 					break;
 				}
 			}
@@ -29,7 +30,6 @@ public class GifticonScript : MonoBehaviour
 			if (GoogleMobileAdsDemoScript.instance.interstitial.IsLoaded () == false && Gift_CardPlay.activeSelf == true) {
 				Gift_CardPlay.SetActive (false);
 			}
-            Gift_CardPlay.GetComponent<Animator> ().Play ("GiftPopUpAnim");
 
         };
     }

@@ -83,9 +83,9 @@ public class Introduction_Panel : MonoBehaviour
             game.transform.GetChild(0).gameObject.SetActive(true);
         }
 
-        // Only the expected control counts, matched by name. PressEvent blocks further presses
-        // during the one-second wait.
-        if (!PressEvent && arrayGM[ArrayPosition].name == game.name)
+        // Only the expected control counts, matched by name, and none once every step is done.
+        // PressEvent blocks further presses during the one-second wait.
+        if (!PressEvent && ArrayPosition < arrayGM.Length && arrayGM[ArrayPosition].name == game.name)
         {
             StartCoroutine(LabelOff(0));
             print("======>" + game.name);

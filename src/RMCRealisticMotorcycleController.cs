@@ -329,6 +329,7 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
             if (!reversing && !changingGear)
             {
                 RearWheelCollider.motorTorque = EngineTorque * motorInput;
+                FrontWheelCollider.motorTorque = 0;
                 if (bike_padvano_flag_front == 1)
                 {
                     // Same as the assignment above, so front flag 1 just skips the wheelie branch.
@@ -355,6 +356,7 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
                         COM.transform.localPosition = new Vector3(-0.01f, -0.308f, -1.1f);
 
                     }
+                    rigid.centerOfMass = new Vector3(COM.localPosition.x * transform.localScale.x, COM.localPosition.y * transform.localScale.y, COM.localPosition.z * transform.localScale.z);
                     // Engine upgrade levels above 3 get normal front torque, while lower levels
                     // get double.
                     if(PlayerPrefs.GetInt("Engine" + PlayerPrefs.GetInt("BikeID", 0)) > 3)
@@ -419,6 +421,7 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
             {
 
                 if (Fender) { Fender.position = FrontWheelHitRay.point + (FrontWheelCollider.transform.up * (FrontWheelCollider.radius + FrontWheelCollider.suspensionDistance) * transform.localScale.y); }
+                FrontWheelTransform.transform.position = FrontWheelHitRay.point + (FrontWheelCollider.transform.up * FrontWheelCollider.radius * transform.localScale.y);
 
                 // This is the suspension compression fraction, used only to colour the debug line.
                 FrontWheeldot = (-FrontWheelCollider.transform.InverseTransformPoint(FrontWheelHit.point).y - FrontWheelCollider.radius) / FrontWheelCollider.suspensionDistance;//Find variant of hitted object
@@ -433,14 +436,14 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
         else
         {
 
-            // With nothing under it, the wheel mesh is drawn at full droop; in the hit case the
-            // mesh position is never updated.
+            // With nothing under it, the wheel mesh is drawn at full droop; on a hit it sits one
+            // radius above the ground.
             FrontWheelTransform.transform.position = FrontWheelLocalPos - (FrontWheelCollider.transform.up * FrontWheelCollider.suspensionDistance * transform.localScale.y);
 
         }
         // rpm times 6 gives degrees per second (360/60), accumulated for the visual spin.
         RotationValue1 += FrontWheelCollider.rpm * (6) * Time.deltaTime;//Calculation of wheel speed
-        FrontWheelTransform.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(RotationValue1, FrontWheelCollider.steerAngle, FrontWheelCollider.transform.rotation.z);//Applying wheel rotation to the front wheel model transform
+        FrontWheelTransform.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(RotationValue1, FrontWheelCollider.steerAngle, 0f);//Applying wheel rotation to the front wheel model transform
         //******Back Wheel
         RaycastHit RearWheelHitRay;
         WheelHit RearWheelHit; float dot;
@@ -452,6 +455,7 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
        
             if (RearWheelHitRay.transform.gameObject.layer != LayerMask.NameToLayer("Bike"))
             {
+                RearWheelTransform.transform.position = RearWheelHitRay.point + (RearWheelCollider.transform.up * RearWheelCollider.radius * transform.localScale.y);
 
 
                 dot = (-RearWheelCollider.transform.InverseTransformPoint(RearWheelHit.point).y - RearWheelCollider.radius) / RearWheelCollider.suspensionDistance;//Find variant of hitted object
@@ -469,10 +473,10 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
 
         }
         RotationValue2 += RearWheelCollider.rpm * (6) * Time.deltaTime;//Calculation of wheel speed
-        RearWheelTransform.transform.rotation = RearWheelCollider.transform.rotation * Quaternion.Euler(RotationValue2, RearWheelCollider.steerAngle, RearWheelCollider.transform.rotation.z);//Applying wheel rotation to the rear wheel model transform
+        RearWheelTransform.transform.rotation = RearWheelCollider.transform.rotation * Quaternion.Euler(RotationValue2, RearWheelCollider.steerAngle, 0f);//Applying wheel rotation to the rear wheel model transform
 
-        if (SteeringHandlebar) { SteeringHandlebar.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(0f, FrontWheelCollider.steerAngle, FrontWheelCollider.transform.rotation.z); }
-        if (Fender) { Fender.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(0f, FrontWheelCollider.steerAngle, FrontWheelCollider.transform.rotation.z); }
+        if (SteeringHandlebar) { SteeringHandlebar.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(0f, FrontWheelCollider.steerAngle, 0f); }
+        if (Fender) { Fender.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(0f, FrontWheelCollider.steerAngle, 0f); }
     }
     #endregion
     /// <summary>

@@ -79,12 +79,12 @@ public class RMCSkidmarks : MonoBehaviour {
 			mark.posr = mark.pos - cross * markWidth*0.5f;
 			mark.tangent = new Vector4(cross.x,cross.y,cross.z,1.0f);
 			
-			// The first mark in a strip has no width of its own, so it borrows this mark's edges
-			// to start the quad.
+			// The first mark in a strip has no direction of its own, so it borrows this mark's
+			// side direction to place its edges and start the quad.
 			if(lastMark.lastIndex == -1){
 				lastMark.tangent = mark.tangent;
-				lastMark.posl = mark.pos + cross * markWidth*0.5f;
-				lastMark.posr = mark.pos - cross * markWidth*0.5f;
+				lastMark.posl = lastMark.pos + cross * markWidth*0.5f;
+				lastMark.posr = lastMark.pos - cross * markWidth*0.5f;
 			}
 		}
 		

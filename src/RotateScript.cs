@@ -9,8 +9,7 @@ public class RotateScript : MonoBehaviour
 
     private void Update()
     {
-        // Adds 10 degrees about z on every frame, so the spin speed follows the frame rate. The x
-        // and y passed here are quaternion parts, not angles.
-        transform.Rotate(new Vector3(transform.rotation.x, transform.rotation.y, 10f));
+        // Adds 10 degrees about z on every frame, so the spin speed follows the frame rate.
+        transform.Rotate(new Vector3(0f, 0f, 10f));
     }
 }

@@ -113,7 +113,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				}
 			}
 		}
-		else if (base.name == "Cylinder")
+		else if (base.name == "Cylinder" || base.name == "Cylinder2")
 		{
 			if (!(other.tag == "Player"))
 			{
@@ -121,12 +121,8 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 			}
 			if (SceneManager.GetActiveScene().name == "Day_Car" || SceneManager.GetActiveScene().name == "Day_Parking")
 			{
-				// The low-slip friction is applied on exit only while the player is pressing
-				// neither throttle nor brake.
-				if (InputSystem.instance.throttle || InputSystem.instance.brake)
-				{
-					return;
-				}
+				// Leaving either slope zone gives back the grip that braking there took away,
+				// whatever the player is pressing.
 				// Assumes exactly four children under Wheel_Colliders; fewer children throws.
 				for (int i = 0; i < 4; i++)
 				{
@@ -149,7 +145,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 						.forwardFriction = forwardFriction;
 				}
 			}
-			else
+			else if (base.name == "Cylinder")
 			{
 				// On the bike, leaving the Cylinder zone puts torque back to 500 after
 				// OnTriggerStay raised it to 2000.

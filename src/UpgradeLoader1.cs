@@ -34,13 +34,13 @@ public class UpgradeLoader1 : MonoBehaviour
             // so level 0 applies. Levels 10 and up keep the controller's own value.
             if (PlayerPrefs.GetInt("Engine" + PlayerPrefs.GetInt("BikeID").ToString()) < 10)
             {
+                // enginePower, maxSpeed and brakeUpgrade need entries for levels 0 to 9.
                 bike.EngineTorque =
-                500;
+                    enginePower[PlayerPrefs.GetInt("Engine" + PlayerPrefs.GetInt("BikeID").ToString())];
             }
 
             if (PlayerPrefs.GetInt("Speed" + PlayerPrefs.GetInt("BikeID").ToString()) < 10)
             {
-                // maxSpeed and brakeUpgrade need entries for levels 0 to 9.
                 bike.maxSpeed =
                     maxSpeed[PlayerPrefs.GetInt("Speed" + PlayerPrefs.GetInt("BikeID").ToString())];
             }

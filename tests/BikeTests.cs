@@ -28,7 +28,7 @@ public class BikeTests : Harness
 	[Fact]
 	public void B1_LevelStartSpawnsTheSavedVehicleWithItsUpgrades()
 	{
-		Start("MenuScene", "LevelID_Scooty", "3", "Gender", "FeMale", "BikeID", "0", "Speed0", "2", "Brake0", "1", "Sound", "1");
+		Start("MenuScene", "LevelID_Scooty", "3", "Gender", "FeMale", "BikeID", "0", "Speed0", "2", "Brake0", "1", "Engine0", "3", "Sound", "1");
 		Run("call CanvasManager.SelectVehicles Scooty\ncall CanvasManager.SelectLevel 3\nwait 0.6\nwait 0.1");
 		Assert.Equal("Day_Car Bike", SceneManager.GetActiveScene().name);
 		Transform levels = Obj("Levels_bike").transform;
@@ -38,6 +38,7 @@ public class BikeTests : Harness
 		Assert.Same(Obj("VehicleLoader"), bike.LifePoint);
 		Assert.Same(Player.transform, Camera.main.GetComponent<SmoothFollow>().target);
 		Assert.Equal(70f, bike.maxSpeed);
+		Assert.Equal(650f, bike.EngineTorque);
 		Assert.Equal(2600f, bike.Brake);
 		AudioSource engine = Get<AudioSource>("GameControls");
 		Assert.Equal("ScootyEngine", engine.clip.name);
@@ -98,6 +99,11 @@ public class BikeTests : Harness
 		Assert.True(bike.steerInput > 0.9f);
 		Assert.True(Obj("Model").GetComponent<Animator>().GetBool("RightFlip"));
 		Assert.Equal(1.4f, engine.pitch, 2);
+		Run("set RMCRealisticMotorcycleController.bike_padvano_flag 1\nwait 0.1");
+		Assert.Equal(1000f, bike.FrontWheelCollider.motorTorque);
+		Assert.Equal(-0.393f, Player.GetComponent<Rigidbody>().centerOfMass.y / Player.transform.localScale.y, 3);
+		Run("set RMCRealisticMotorcycleController.bike_padvano_flag 0\nwait 0.1");
+		Assert.Equal(0f, bike.FrontWheelCollider.motorTorque);
 		Run("set Rigidbody.velocity 0,0,10\ncall InputSystem1.SteerRelease\ncall InputSystem1.ThrottleRelease\nwait 0.1");
 		Assert.Equal("36 Km/h", Text("SpeedText"));
 		Assert.True(Obj("Model").GetComponent<Animator>().GetBool("NormalPositionFlag"));
@@ -422,8 +428,11 @@ public class BikeTests : Harness
 		Assert.Equal(4, mesh.vertices.Length);
 		Assert.Equal(6, mesh.triangles.Length);
 		Assert.Equal(0.275f, (mesh.vertices[0] - mesh.vertices[1]).magnitude, 3);
+		Obj("Coin").transform.rotation = Quaternion.Euler(30f, 0f, 0f);
 		Run("wait 0.1");
 		Assert.NotEqual(0f, Obj("Coin").transform.eulerAngles.z);
+		Assert.Equal(30f, Obj("Coin").transform.eulerAngles.x, 2);
+		Assert.Equal(0f, Obj("Coin").transform.eulerAngles.y, 2);
 		Run("enter PassTrigger");
 		Assert.False(Obj("Signboard").activeSelf);
 		Assert.Same(Obj("Body").transform.GetChild(1), Get<SkinnedMeshRenderer>("Shirt").bones[1]);

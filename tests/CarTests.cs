@@ -58,6 +58,7 @@ public class CarTests : Harness
 		Assert.Equal("LevelComplete", Get<AudioSource>("SoundManager").lastOneShot.name);
 		Assert.False(Obj("Canvas_Training").transform.Find("Engine").GetComponent<AudioSource>().enabled);
 		Assert.False(Get<AudioSource>("GearHandle").enabled);
+		Assert.DoesNotContain("Exception", Run("call Introduction_Panel.StartButton RightMirror\nwait 1.1"));
 		Run("call PauseMen.CompleteTrainingLevel");
 		Assert.Equal(3, PlayerPrefs.GetInt("StarCar0"));
 	}
@@ -81,6 +82,10 @@ public class CarTests : Harness
 		Run("call InputSystem.brack\nstay Cylinder");
 		Assert.Equal(0f, InputSystem.instance.motorInput);
 		Assert.Equal(0f, Wheel(2).forwardFriction.extremumSlip);
+		Run("exit Cylinder");
+		Assert.Equal(0.4f, Wheel(2).forwardFriction.extremumSlip);
+		Run("stay Cylinder2\nexit Cylinder2");
+		Assert.Equal(0.25f, Wheel(1).sidewaysFriction.extremumSlip);
 		Run("call InputSystem.brackRelease\nset VehicleController2017.Gamestart true\nexit End Point");
 		Assert.False(VehicleController2017.instsnce.Gamestart);
 		Run("call InputSystem.Indicatoroff\nenter RightTurn\nwait 0.1");
