@@ -105,7 +105,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				{
 					// Leaving the End Point zone ends the run; the car scenes use the car's
 					// controller, the bike scene the motorcycle controller.
-					VehicleController2017.instsnce.Gamestart = false;
+					VehicleController2017.instance.Gamestart = false;
 				}
 				else
 				{

@@ -7,7 +7,7 @@ using UnityEngine;
 [RequireComponent(typeof(Rigidbody))]
 public class VehicleController2017 : MonoBehaviour
 {
-	public static VehicleController2017 instsnce;
+	public static VehicleController2017 instance;
 
 	public GameObject LifePoint;
 
@@ -15,6 +15,6 @@ public class VehicleController2017 : MonoBehaviour
 
 	private void Awake()
 	{
-		instsnce = this;
+		instance = this;
 	}
 }

@@ -87,7 +87,7 @@ public class CarTests : Harness
 		Run("stay Cylinder2\nexit Cylinder2");
 		Assert.Equal(0.25f, Wheel(1).sidewaysFriction.extremumSlip);
 		Run("call InputSystem.brackRelease\nset VehicleController2017.Gamestart true\nexit End Point");
-		Assert.False(VehicleController2017.instsnce.Gamestart);
+		Assert.False(VehicleController2017.instance.Gamestart);
 		Run("call InputSystem.Indicatoroff\nenter RightTurn\nwait 0.1");
 		Assert.Equal("You Took A Right Turn Without Indicating.", Text("Reason"));
 		Assert.False(Get<AudioSource>("GearHandle").enabled);
@@ -108,7 +108,7 @@ public class CarTests : Harness
 		Run("enter BackWard");
 		Assert.Equal("Please Follow Instructions And Drive Backward.", Text("Text"));
 		Run("set VehicleController2017.Gamestart true\nexit End Point\nexit Cylinder");
-		Assert.False(VehicleController2017.instsnce.Gamestart);
+		Assert.False(VehicleController2017.instance.Gamestart);
 		Assert.Equal(0.25f, Wheel(0).sidewaysFriction.extremumSlip);
 		Run("stay Cylinder2");
 		Assert.Equal(0.1f, InputSystem.instance.motorInput);
