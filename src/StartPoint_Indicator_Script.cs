@@ -48,7 +48,6 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 		if (SceneManager.GetActiveScene().name == "Day_Car" || SceneManager.GetActiveScene().name == "Day_Parking")
 		{
 			Label = GameObject.Find("Canvas").transform.Find("InstructionLabel").gameObject;
-			Label = GameObject.Find("Canvas").transform.Find("InstructionLabel").gameObject;
 		}
 		else
 		{
@@ -84,7 +83,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 					{
 						StopCoroutine(starttimer);
 					}
-				Label.SetActive(value: false);
+				Label.SetActive(false);
 				// Copies the label's current text into the failed menu, so LabelOn must be called
 				// with the reason before FailedMenu opens the menu.
 				GameObject.FindGameObjectWithTag("Manager").GetComponent<ParkingManager>().FailedMenu.transform.GetChild(0).GetChild(1)
@@ -97,7 +96,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 
 	private void OnTriggerExit(Collider other)
 	{
-		if (base.name == "End Point")
+		if (name == "End Point")
 		{
 			if (other.tag == "Player")
 			{
@@ -113,9 +112,9 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				}
 			}
 		}
-		else if (base.name == "Cylinder" || base.name == "Cylinder2")
+		else if (name == "Cylinder" || name == "Cylinder2")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -145,14 +144,14 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 						.forwardFriction = forwardFriction;
 				}
 			}
-			else if (base.name == "Cylinder")
+			else if (name == "Cylinder")
 			{
 				// On the bike, leaving the Cylinder zone puts torque back to 500 after
 				// OnTriggerStay raised it to 2000.
 				RMCRealisticMotorcycleController.instance.EngineTorque = 500f;
 			}
 		}
-		else if (base.name == "RoadArrowBefore")
+		else if (name == "RoadArrowBefore")
 		{
 			print("------->");
 			if (allowtoexit && other.tag == "Player")
@@ -178,9 +177,9 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 
 	private void OnTriggerEnter(Collider other)
 	{
-		if (base.name == "Start Point")
+		if (name == "Start Point")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -204,12 +203,12 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				StartCoroutine(LabelOff());
 			}
 		}
-		else if (base.name == "Start Point Again")
+		else if (name == "Start Point Again")
 		{
 		}
-		else if (base.name == "LeftTurn")
+		else if (name == "LeftTurn")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -231,9 +230,9 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				FailedMenu();
 			}
 		}
-		else if (base.name == "RightTurn")
+		else if (name == "RightTurn")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -257,9 +256,9 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				}
 			}
 		}
-		else if (base.name == "RightTurnWarning")
+		else if (name == "RightTurnWarning")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -276,9 +275,9 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				GetComponent<BoxCollider>().enabled = false;
 			}
 		}
-		else if (base.name == "LeftTurnWarning")
+		else if (name == "LeftTurnWarning")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -295,7 +294,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				GetComponent<BoxCollider>().enabled = false;
 			}
 		}
-		else if (base.name == "Parking")
+		else if (name == "Parking")
 		{
 			if (other.tag == "Player")
 			{
@@ -304,9 +303,9 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				GetComponent<BoxCollider>().enabled = false;
 			}
 		}
-		else if (base.name == "ZibraCrossing")
+		else if (name == "ZibraCrossing")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -314,36 +313,36 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 			{
 				// Both Red and Yellow fail, in every scene; the first TrafficSignal found is the
 				// one checked.
-				if (UnityEngine.Object.FindObjectOfType<TrafficSignal>().SignalColor == "Red")
+				if (FindObjectOfType<TrafficSignal>().SignalColor == "Red")
 				{
 					Time.timeScale = 0f;
 					LabelOn("You Did Not Stop For Red Or Yellow Light.");
 					FailedMenu();
 				}
-				else if (UnityEngine.Object.FindObjectOfType<TrafficSignal>().SignalColor == "Yellow")
+				else if (FindObjectOfType<TrafficSignal>().SignalColor == "Yellow")
 				{
 					Time.timeScale = 0f;
 					LabelOn("You Did Not Stop For Red Or Yellow Light.");
 					FailedMenu();
 				}
 			}
-			else if (UnityEngine.Object.FindObjectOfType<TrafficSignal>().SignalColor == "Red")
+			else if (FindObjectOfType<TrafficSignal>().SignalColor == "Red")
 			{
 				Time.timeScale = 0f;
 				LabelOn("You Did Not Stop For Red Or Yellow Light.");
 				FailedMenu();
 			}
-			else if (UnityEngine.Object.FindObjectOfType<TrafficSignal>().SignalColor == "Yellow")
+			else if (FindObjectOfType<TrafficSignal>().SignalColor == "Yellow")
 			{
 				Time.timeScale = 0f;
 				LabelOn("You Did Not Stop For Red Or Yellow Light.");
 				FailedMenu();
 			}
 		}
-		else if (base.name == "BackWard")
+		else if (name == "BackWard")
 		{
 			// CarType is set when the player enters, in the car scenes only.
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -365,7 +364,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				PauseMen.instance.labeloff(Label);
 			}
 		}
-		else if (base.name == "WrongWayWarning")
+		else if (name == "WrongWayWarning")
 		{
 			if (other.tag == "Player")
 			{
@@ -373,7 +372,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				StartCoroutine(LabelOff(2));
 			}
 		}
-		else if (base.name == "WrongWay")
+		else if (name == "WrongWay")
 		{
 			if (other.tag == "Player")
 			{
@@ -382,9 +381,9 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				FailedMenu();
 			}
 		}
-		else if (base.name == "WaitForSecondRamp")
+		else if (name == "WaitForSecondRamp")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -401,9 +400,9 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				GetComponent<BoxCollider>().enabled = false;
 			}
 		}
-		else if (base.name == "WaitForSecondSlope")
+		else if (name == "WaitForSecondSlope")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -420,10 +419,10 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				GetComponent<BoxCollider>().enabled = false;
 			}
 		}
-		else if (base.name == "RoadArrowBefore")
+		else if (name == "RoadArrowBefore")
 		{
 			allowtoexit = true;
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -451,9 +450,9 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				}
 			}
 		}
-		else if (base.name == "RoadArrowAfter")
+		else if (name == "RoadArrowAfter")
 		{
-			if (!(other.tag == "Player"))
+			if (other.tag != "Player")
 			{
 				return;
 			}
@@ -483,7 +482,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				FailedMenu();
 			}
 		}
-		else if (base.name == "ColliderOff")
+		else if (name == "ColliderOff")
 		{
 			if (other.gameObject.tag == "Player")
 			{
@@ -492,7 +491,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				other.gameObject.GetComponent<BoxCollider>().isTrigger = true;
 			}
 		}
-		else if (base.name == "ColliderOn" && other.gameObject.tag == "Player")
+		else if (name == "ColliderOn" && other.gameObject.tag == "Player")
 		{
 			other.gameObject.GetComponent<BoxCollider>().isTrigger = false;
 		}
@@ -500,7 +499,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 
 	private void OnTriggerStay(Collider other)
 	{
-		if ((base.name == "Cylinder" || base.name == "Cylinder2") && other.tag == "Player")
+		if ((name == "Cylinder" || name == "Cylinder2") && other.tag == "Player")
 		{
 			if (SceneManager.GetActiveScene().name == "Day_Car" || SceneManager.GetActiveScene().name == "Day_Parking")
 			{
@@ -508,7 +507,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 				// giving a slight roll back or forward.
 				if (!InputSystem.instance.throttle && !InputSystem.instance.brake)
 				{
-					if (base.name == "Cylinder")
+					if (name == "Cylinder")
 					{
 						InputSystem.instance.motorInput = -0.1f;
 					}
@@ -564,7 +563,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 					}
 				}
 			}
-			else if (base.name == "Cylinder")
+			else if (name == "Cylinder")
 			{
 				RMCRealisticMotorcycleController.instance.EngineTorque = 2000f;
 			}
@@ -574,7 +573,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 
 	public void LabelOn(string str)
 	{
-		Label.SetActive(value: true);
+		Label.SetActive(true);
 		Label.GetComponent<Animator>().enabled = true;
 		// Replaying from normalized time 0 restarts the pop-in even when the label is already
 		// shown.
@@ -602,7 +601,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 	{
 		if (!Label.activeSelf)
 		{
-			Label.SetActive(value: true);
+			Label.SetActive(true);
 		}
 		while (SecondCounter > 0)
 		{
@@ -611,7 +610,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 			SecondCounter--;
 			if (SecondCounter <= 0)
 			{
-				Label.transform.GetChild(0).gameObject.SetActive(value: true);
+				Label.transform.GetChild(0).gameObject.SetActive(true);
 				Label.transform.GetChild(0).transform.GetChild(1).GetComponent<Text>()
 					.text = "Drive Forward";
 				StartCoroutine(LabelOff());
@@ -626,7 +625,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 		if (SceneManager.GetActiveScene().name == "Day_Car Bike")
 		{
 			InputSystem1.instance.engineAudio.enabled = false;
-			UnityEngine.Object.FindObjectOfType<InputSystem1>().transform.Find("Controlls").GetComponent<AudioSource>()
+			FindObjectOfType<InputSystem1>().transform.Find("Controlls").GetComponent<AudioSource>()
 				.enabled = false;
 			SoundManager.instance.SoundOn(SoundManager.instance.CarCrash);
 		}
@@ -638,7 +637,7 @@ public class StartPoint_Indicator_Script : MonoBehaviour
 			StartCoroutine(playsound());
 		}
 		GameObject.FindGameObjectWithTag("Manager").GetComponent<ParkingManager>().FailedMenu
-			.SetActive(value: true);
+			.SetActive(true);
 	}
 
 	private IEnumerator playsound()

@@ -15,7 +15,7 @@ public class TrainingCanvas : MonoBehaviour
 	}
 
 	/// <summary>
-	/// In Day_Car and Day_Bike the training canvas shows only while the first level object is
+	/// In Day_Car and Day_Car Bike the training canvas shows only while the first level object is
 	/// active; otherwise the game canvas and Roots show.
 	/// </summary>
 	private void Start()
@@ -24,49 +24,49 @@ public class TrainingCanvas : MonoBehaviour
 		{
 			if (!GameObject.Find("Levels_Car").transform.GetChild(0).gameObject.activeSelf)
 			{
-				GameObject.Find("RTO Scene").transform.Find("Roots").gameObject.SetActive(value: true);
-				Canvas.SetActive(value: true);
-				Canvas_training.SetActive(value: false);
+				GameObject.Find("RTO Scene").transform.Find("Roots").gameObject.SetActive(true);
+				Canvas.SetActive(true);
+				Canvas_training.SetActive(false);
 				print("PlayerPrefs.GetString(" + PlayerPrefs.GetString("Control_Car"));
 				// Steering side defaults to "Left" when no value is stored; the unused side's
 				// control is hidden.
 				if (PlayerPrefs.GetString("Control_Car", "Left") == "Left")
 				{
-					GameObject.Find("Canvas").transform.Find("RightSteer").gameObject.SetActive(value: false);
+					GameObject.Find("Canvas").transform.Find("RightSteer").gameObject.SetActive(false);
 				}
 				else
 				{
-					GameObject.Find("Canvas").transform.Find("LeftSteer").gameObject.SetActive(value: false);
+					GameObject.Find("Canvas").transform.Find("LeftSteer").gameObject.SetActive(false);
 				}
 			}
 			else
 			{
-				Canvas.SetActive(value: false);
-				Canvas_training.SetActive(value: true);
-				GameObject.Find("RTO Scene").transform.Find("Roots").gameObject.SetActive(value: false);
+				Canvas.SetActive(false);
+				Canvas_training.SetActive(true);
+				GameObject.Find("RTO Scene").transform.Find("Roots").gameObject.SetActive(false);
 			}
 		}
 		else if (SceneManager.GetActiveScene().name == "Day_Car Bike")
 		{
 			if (!GameObject.Find("Levels_bike").transform.GetChild(0).gameObject.activeSelf)
 			{
-				GameObject.Find("RTO Scene").transform.Find("Roots").gameObject.SetActive(value: true);
-				Canvas.SetActive(value: true);
-				Canvas_training.SetActive(value: false);
+				GameObject.Find("RTO Scene").transform.Find("Roots").gameObject.SetActive(true);
+				Canvas.SetActive(true);
+				Canvas_training.SetActive(false);
 				if (PlayerPrefs.GetString("Control_Bike", "Left") == "Left")
 				{
-					GameObject.Find("Canvas").transform.Find("RightHandle").gameObject.SetActive(value: false);
+					GameObject.Find("Canvas").transform.Find("RightHandle").gameObject.SetActive(false);
 				}
 				else
 				{
-					GameObject.Find("Canvas").transform.Find("LeftHandle").gameObject.SetActive(value: false);
+					GameObject.Find("Canvas").transform.Find("LeftHandle").gameObject.SetActive(false);
 				}
 			}
 			else
 			{
-				Canvas.SetActive(value: false);
-				Canvas_training.SetActive(value: true);
-				GameObject.Find("RTO Scene").transform.Find("Roots").gameObject.SetActive(value: false);
+				Canvas.SetActive(false);
+				Canvas_training.SetActive(true);
+				GameObject.Find("RTO Scene").transform.Find("Roots").gameObject.SetActive(false);
 			}
 		}
 		else if (SceneManager.GetActiveScene().name == "Day_Parking")
@@ -75,11 +75,11 @@ public class TrainingCanvas : MonoBehaviour
 			// Canvas field rather than by scene search.
 			if (PlayerPrefs.GetString("Control_Car", "Left") == "Left")
 			{
-				Canvas.transform.Find("RightSteer").gameObject.SetActive(value: false);
+				Canvas.transform.Find("RightSteer").gameObject.SetActive(false);
 			}
 			else
 			{
-				Canvas.transform.Find("LeftSteer").gameObject.SetActive(value: false);
+				Canvas.transform.Find("LeftSteer").gameObject.SetActive(false);
 			}
 		}
 	}
