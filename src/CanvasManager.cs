@@ -834,13 +834,6 @@ public class CanvasManager : MonoBehaviour
                 {
                     var Replaceall = MyData[i].Replace("Q.", string.Empty);
                     var BreakWord = Replaceall.Split('|');
-                    var Question1 = BreakWord[0];
-                    var Question2 = BreakWord[1];
-                    var Question3 = BreakWord[2];
-                    var Question4 = BreakWord[3];
-                    var boolean = BreakWord[4];
-                    var yolo = BreakWord[5];
-                    var AnswerText = BreakWord[6];
                     Question.GetComponent<Animator>().Play("QuestionPopInanim", -1, 0f);
                     Question.text = BreakWord[0];
                     Option1.GetComponent<Animator>().Play("QuestionPopInanim", -1, 0f);
@@ -849,7 +842,7 @@ public class CanvasManager : MonoBehaviour
                     Option2.text = BreakWord[2];
                     Option3.GetComponent<Animator>().Play("QuestionPopInanim", -1, 0f);
                     Option3.text = BreakWord[3];
-                    if (BreakWord[4].ToString() == "YES")
+                    if (BreakWord[4] == "YES")
                     {
                         SignWrittingTest.SetActive(true);
                         // The sign sprite is looked up by the random line number, so resource "WT"
@@ -903,13 +896,6 @@ public class CanvasManager : MonoBehaviour
                     // question or option text are removed too.
                     var Replaceall = MyData[i].Replace(".", string.Empty);
                     var BreakWord = Replaceall.Split('|');
-                    var Question1 = BreakWord[0];
-                    var Question2 = BreakWord[1];
-                    var Question3 = BreakWord[2];
-                    var Question4 = BreakWord[3];
-                    var boolean = BreakWord[4];
-                    var yolo = BreakWord[5];
-                    var AnswerText = BreakWord[6];
                     Question.GetComponent<Animator>().Play("QuestionPopInanim", -1, 0f);
                     Question.text = BreakWord[0];
                     Option1.GetComponent<Animator>().Play("QuestionPopInanim", -1, 0f);
@@ -924,7 +910,7 @@ public class CanvasManager : MonoBehaviour
                      SetactiveTrueFalse(Option1.gameObject);
                      SetactiveTrueFalse(Option2.gameObject);
                      SetactiveTrueFalse(Option3.gameObject);
-                    if (BreakWord[4].ToString() == "YES")
+                    if (BreakWord[4] == "YES")
                     {
                         SignWrittingTest.SetActive(true);
                         SignWrittingTest.GetComponent<Image>().sprite = Resources.Load<Sprite>("WT" + StartPoint);

@@ -209,7 +209,7 @@ public class InputSystem1 : MonoBehaviour
         // zero.
         while (motorInput < 0)
         {
-            motorInput = motorInput + (Time.time * 1f);
+            motorInput = motorInput + Time.time;
             if (motorInput >= 0)
             {
                 motorInput = 0;

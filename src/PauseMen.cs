@@ -254,7 +254,7 @@ public class PauseMen : MonoBehaviour
         StartPoint_Indicator_Script[] foundObjects = FindObjectsOfType<StartPoint_Indicator_Script>();
         for (int a = 0; a < foundObjects.Length; a++)
         {
-            foundObjects[a].GetComponent<StartPoint_Indicator_Script>().RampBefore = false;
+            foundObjects[a].RampBefore = false;
         }
     }
     public void Exit()

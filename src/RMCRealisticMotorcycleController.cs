@@ -442,7 +442,7 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
 
         }
         // rpm times 6 gives degrees per second (360/60), accumulated for the visual spin.
-        RotationValue1 += FrontWheelCollider.rpm * (6) * Time.deltaTime;//Calculation of wheel speed
+        RotationValue1 += FrontWheelCollider.rpm * 6 * Time.deltaTime;//Calculation of wheel speed
         FrontWheelTransform.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(RotationValue1, FrontWheelCollider.steerAngle, 0f);//Applying wheel rotation to the front wheel model transform
         //******Back Wheel
         RaycastHit RearWheelHitRay;
@@ -472,7 +472,7 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
             RearWheelTransform.transform.position = RearWheelLocalPos - (RearWheelCollider.transform.up * RearWheelCollider.suspensionDistance * transform.localScale.y);
 
         }
-        RotationValue2 += RearWheelCollider.rpm * (6) * Time.deltaTime;//Calculation of wheel speed
+        RotationValue2 += RearWheelCollider.rpm * 6 * Time.deltaTime;//Calculation of wheel speed
         RearWheelTransform.transform.rotation = RearWheelCollider.transform.rotation * Quaternion.Euler(RotationValue2, RearWheelCollider.steerAngle, 0f);//Applying wheel rotation to the rear wheel model transform
 
         if (SteeringHandlebar) { SteeringHandlebar.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(0f, FrontWheelCollider.steerAngle, 0f); }

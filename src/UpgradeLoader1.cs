@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using RMC.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
@@ -32,23 +31,23 @@ public class UpgradeLoader1 : MonoBehaviour
             bike = GetComponent<RMCRealisticMotorcycleController>();
             // Keys are the stat name plus the saved BikeID, e.g. "Speed3". An unsaved key reads 0,
             // so level 0 applies. Levels 10 and up keep the controller's own value.
-            if (PlayerPrefs.GetInt("Engine" + PlayerPrefs.GetInt("BikeID").ToString()) < 10)
+            if (PlayerPrefs.GetInt("Engine" + PlayerPrefs.GetInt("BikeID")) < 10)
             {
                 // enginePower, maxSpeed and brakeUpgrade need entries for levels 0 to 9.
                 bike.EngineTorque =
-                    enginePower[PlayerPrefs.GetInt("Engine" + PlayerPrefs.GetInt("BikeID").ToString())];
+                    enginePower[PlayerPrefs.GetInt("Engine" + PlayerPrefs.GetInt("BikeID"))];
             }
 
-            if (PlayerPrefs.GetInt("Speed" + PlayerPrefs.GetInt("BikeID").ToString()) < 10)
+            if (PlayerPrefs.GetInt("Speed" + PlayerPrefs.GetInt("BikeID")) < 10)
             {
                 bike.maxSpeed =
-                    maxSpeed[PlayerPrefs.GetInt("Speed" + PlayerPrefs.GetInt("BikeID").ToString())];
+                    maxSpeed[PlayerPrefs.GetInt("Speed" + PlayerPrefs.GetInt("BikeID"))];
             }
 
-            if (PlayerPrefs.GetInt("Brake" + PlayerPrefs.GetInt("BikeID").ToString()) < 10)
+            if (PlayerPrefs.GetInt("Brake" + PlayerPrefs.GetInt("BikeID")) < 10)
             {
                 bike.Brake =
-                    brakeUpgrade[PlayerPrefs.GetInt("Brake" + PlayerPrefs.GetInt("BikeID").ToString())];
+                    brakeUpgrade[PlayerPrefs.GetInt("Brake" + PlayerPrefs.GetInt("BikeID"))];
             }
         }
         
