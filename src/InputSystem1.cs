@@ -70,60 +70,60 @@ public class InputSystem1 : MonoBehaviour
     {
 
         deltaTime += (Time.unscaledDeltaTime - deltaTime) * 0.1f;
-        // Button steering ramps temp1 toward +1 or -1 at 3 units per second, so a full lock takes
-        // about a third of a second.
-        if (down && temp1 < 1 && steerInput == 1)
+        // Button steering ramps steerValue toward +1 or -1 at 3 units per second, so a full lock
+        // takes about a third of a second.
+        if (down && steerValue < 1 && steerInput == 1)
         {
-            temp1 += Time.deltaTime * 3;
+            steerValue += Time.deltaTime * 3;
         }
-        if (down && temp1 > -1 && steerInput == -1)
+        if (down && steerValue > -1 && steerInput == -1)
         {
-            temp1 -= Time.deltaTime * 3;
+            steerValue -= Time.deltaTime * 3;
         }
-        // On release temp1 decays back toward zero; above zero it snaps to zero once it falls to
-        // 0.1 or below.
+        // On release steerValue decays back toward zero; above zero it snaps to zero once it falls
+        // to 0.1 or below.
         if (down == false)
         {
-            if (temp1 > 0)
+            if (steerValue > 0)
             {
-                temp1 -= Time.deltaTime * 3;
+                steerValue -= Time.deltaTime * 3;
 
-                if (temp1 <= 0.1)
+                if (steerValue <= 0.1)
                 {
-                    temp1 = 0;
+                    steerValue = 0;
                 }
             }
-            else if (temp1 < 0)
+            else if (steerValue < 0)
             {
-                temp1 += Time.deltaTime * 3;
+                steerValue += Time.deltaTime * 3;
 
                 // Below zero it snaps to zero once it rises to -0.1 or above.
-                if (temp1 >= -0.1)
+                if (steerValue >= -0.1)
                 {
-                    temp1 = 0;
+                    steerValue = 0;
                 }
             }
             else
             {
-                temp1 = 0;
+                steerValue = 0;
             }
         }
         // The controller receives no input until firsttime clears the flag 0.2 seconds after the
         // first throttle press.
         if (firstTime == false)
         {
-            RMCRealisticMotorcycleController.instance.Move(motorInput, temp1);
+            RMCRealisticMotorcycleController.instance.Move(motorInput, steerValue);
         }
 
-        // Tilt steering runs after Move in the same frame, so the tilt value it writes into temp1
-        // is only sent on the next frame.
+        // Tilt steering runs after Move in the same frame, so the tilt value it writes into
+        // steerValue is only sent on the next frame.
         if (accelInput == true)
         {
             // Tilt under 0.2 either way counts as level; beyond it, steering is twice the sideways
             // acceleration, so 0.4 gives 0.8.
             if (Input.acceleration.x > 0.2f || Input.acceleration.x < -0.2f)
             {
-                temp1 = Input.acceleration.x * 2;
+                steerValue = Input.acceleration.x * 2;
                 print("accelInput---------steerInput----------->" + steerInput);
 
                 if (Input.acceleration.x > 0.2f)
@@ -161,8 +161,8 @@ public class InputSystem1 : MonoBehaviour
             }
             else
             {
-                temp1 = 0;
-                if (motorInput == -1 && temp1 == 0)
+                steerValue = 0;
+                if (motorInput == -1 && steerValue == 0)
                 {
                     BikeRiderAnim1.RightFlip = false;
                     BikeRiderAnim1.LeftFlip = false;
@@ -232,7 +232,7 @@ public class InputSystem1 : MonoBehaviour
 
     public void Steer(bool state)
     {
-        // down stays true until SteerRelease, which is what lets Update keep ramping temp1.
+        // down stays true until SteerRelease, which is what lets Update keep ramping steerValue.
         down = true;
         if (state == true)
         {
@@ -273,8 +273,8 @@ public class InputSystem1 : MonoBehaviour
     public void SteerRelease()
     {
         brack_flag = false;
-        // temp12 keeps the steering value at the moment of release.
-        temp12 = temp1;
+        // releasedSteer keeps the steering value at the moment of release.
+        releasedSteer = steerValue;
         down = false;
         steerInput = 0;
 
@@ -292,7 +292,7 @@ public class InputSystem1 : MonoBehaviour
             BikeRiderAnim1.NormalPositionFlag = true;
         }
     }
-    float temp1, temp12;
+    float steerValue, releasedSteer;
 
     //Level Complete Pannel Buttons
     public void resetlevel()

@@ -57,8 +57,8 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
     float EngineRPM;
     float motorInput;
     float defsteerAngle;
-    float RotationValue1;
-    float RotationValue2;
+    float frontWheelRotation;
+    float rearWheelRotation;
 
     public float Brake = 2500f;
     [HideInInspector]
@@ -442,8 +442,8 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
 
         }
         // rpm times 6 gives degrees per second (360/60), accumulated for the visual spin.
-        RotationValue1 += FrontWheelCollider.rpm * 6 * Time.deltaTime;//Calculation of wheel speed
-        FrontWheelTransform.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(RotationValue1, FrontWheelCollider.steerAngle, 0f);//Applying wheel rotation to the front wheel model transform
+        frontWheelRotation += FrontWheelCollider.rpm * 6 * Time.deltaTime;//Calculation of wheel speed
+        FrontWheelTransform.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(frontWheelRotation, FrontWheelCollider.steerAngle, 0f);//Applying wheel rotation to the front wheel model transform
         //******Back Wheel
         RaycastHit RearWheelHitRay;
         WheelHit RearWheelHit; float dot;
@@ -472,8 +472,8 @@ public class RMCRealisticMotorcycleController : MonoBehaviour
             RearWheelTransform.transform.position = RearWheelLocalPos - (RearWheelCollider.transform.up * RearWheelCollider.suspensionDistance * transform.localScale.y);
 
         }
-        RotationValue2 += RearWheelCollider.rpm * 6 * Time.deltaTime;//Calculation of wheel speed
-        RearWheelTransform.transform.rotation = RearWheelCollider.transform.rotation * Quaternion.Euler(RotationValue2, RearWheelCollider.steerAngle, 0f);//Applying wheel rotation to the rear wheel model transform
+        rearWheelRotation += RearWheelCollider.rpm * 6 * Time.deltaTime;//Calculation of wheel speed
+        RearWheelTransform.transform.rotation = RearWheelCollider.transform.rotation * Quaternion.Euler(rearWheelRotation, RearWheelCollider.steerAngle, 0f);//Applying wheel rotation to the rear wheel model transform
 
         if (SteeringHandlebar) { SteeringHandlebar.transform.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(0f, FrontWheelCollider.steerAngle, 0f); }
         if (Fender) { Fender.rotation = FrontWheelCollider.transform.rotation * Quaternion.Euler(0f, FrontWheelCollider.steerAngle, 0f); }
