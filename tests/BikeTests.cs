@@ -26,7 +26,7 @@ public class BikeTests : Harness
 	static string Reason { get { return Text("Reason"); } }
 
 	[Fact]
-	public void B1_LevelStartSpawnsTheSavedVehicleWithItsUpgrades()
+	public void LevelStartSpawnsTheSavedVehicleWithItsUpgrades()
 	{
 		Start("MenuScene", "LevelID_Scooty", "3", "Gender", "FeMale", "BikeID", "0", "Speed0", "2", "Brake0", "1", "Engine0", "3", "Sound", "1");
 		Run("call CanvasManager.SelectVehicles Scooty\ncall CanvasManager.SelectLevel 3\nwait 0.6\nwait 0.1");
@@ -50,7 +50,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B2_TrainingWalksTheSevenStepsThenCompletesLevelZero()
+	public void TrainingWalksTheSevenStepsThenCompletesLevelZero()
 	{
 		StartBike(0, "Bike", "LevelID_Bike", "0");
 		Assert.False(Obj("Canvas").activeSelf);
@@ -76,7 +76,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B2_OtherLevelsShowTheGameCanvasWithoutTheUnusedHandle()
+	public void OtherLevelsShowTheGameCanvasWithoutTheUnusedHandle()
 	{
 		StartBike(2, "Bike", "Control_Bike", "Right");
 		Assert.True(Obj("Canvas").activeSelf);
@@ -87,7 +87,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B3_RidingDrivesTheControllerTheRiderAndTheEngine()
+	public void RidingDrivesTheControllerTheRiderAndTheEngine()
 	{
 		StartBike(1);
 		RMCRealisticMotorcycleController bike = Player.GetComponent<RMCRealisticMotorcycleController>();
@@ -119,7 +119,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B3_ReleasedLeftSteerEasesBackWithoutOvershooting()
+	public void ReleasedLeftSteerEasesBackWithoutOvershooting()
 	{
 		StartBike(1);
 		RMCRealisticMotorcycleController bike = Player.GetComponent<RMCRealisticMotorcycleController>();
@@ -138,7 +138,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B3_ScooterEngineTopsOutLower()
+	public void ScooterEngineTopsOutLower()
 	{
 		StartBike(1, "Scooty", "LevelID_Scooty", "5");
 		Run("call InputSystem1.Throttle\nwait 1.5");
@@ -146,7 +146,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B4_IndicatorsBlinkWithTheTickAndHornSounds()
+	public void IndicatorsBlinkWithTheTickAndHornSounds()
 	{
 		StartBike(1);
 		AudioSource tick = Get<AudioSource>("Controlls");
@@ -171,7 +171,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B5_ZoneMessagesAndATurnWithoutIndicatorFails()
+	public void ZoneMessagesAndATurnWithoutIndicatorFails()
 	{
 		StartBike(1);
 		InputSystem.instance = null; // a fresh start: no car scene has run yet
@@ -196,7 +196,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B5_RedOrYellowLightAndWrongWayFail()
+	public void RedOrYellowLightAndWrongWayFail()
 	{
 		StartBike(1);
 		Run("enter ZibraCrossing");
@@ -212,7 +212,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B5_RampStopCountsDownAndLeavingEarlyFails()
+	public void RampStopCountsDownAndLeavingEarlyFails()
 	{
 		StartBike(1);
 		Run("enter RoadArrowBefore\nexit RoadArrowBefore");
@@ -229,7 +229,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B5_CylinderCollidersAndEndPoint()
+	public void CylinderCollidersAndEndPoint()
 	{
 		StartBike(1);
 		RMCRealisticMotorcycleController bike = Player.GetComponent<RMCRealisticMotorcycleController>();
@@ -244,7 +244,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B6_LeavingTheTrackHittingTheDividerOrACone()
+	public void LeavingTheTrackHittingTheDividerOrACone()
 	{
 		StartBike(1);
 		Run("enter TrackEdge\nwait 0.1");
@@ -258,7 +258,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B7_FinishSavesStarsUnlocksAndGlidesTheCamera()
+	public void FinishSavesStarsUnlocksAndGlidesTheCamera()
 	{
 		StartBike(3, "Bike", "LevelID_Bike", "3");
 		Run("enter Manager");
@@ -273,7 +273,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B7_TheLevelClockStartsAtTheFirstThrottleFailsAtZeroAndRefillsForAnExtraChance()
+	public void TheLevelClockStartsAtTheFirstThrottleFailsAtZeroAndRefillsForAnExtraChance()
 	{
 		StartBike(3);
 		Run("wait 25");
@@ -291,7 +291,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B8_PauseResumeRetryExitAndContinue()
+	public void PauseResumeRetryExitAndContinue()
 	{
 		StartBike(12, "Bike", "Control_Bike", "Left");
 		Run("key Escape");
@@ -330,7 +330,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B9_ExtraChanceWithoutNetworkThenWithARewardedVideo()
+	public void ExtraChanceWithoutNetworkThenWithARewardedVideo()
 	{
 		StartBike(1);
 		Run("enter WrongWay\ncall PauseMen.ClickOnGetCoin\nwait 0.1");
@@ -361,7 +361,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B10_GiftIconShowsWhileAnInterstitialIsLoaded()
+	public void GiftIconShowsWhileAnInterstitialIsLoaded()
 	{
 		StartBike(1);
 		Run("wait 0.5");
@@ -379,7 +379,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B10_AdsAreAskedForAgainWhenTheGameComesBackOnline()
+	public void AdsAreAskedForAgainWhenTheGameComesBackOnline()
 	{
 		StartBike(1);
 		var before = GoogleMobileAdsDemoScript.instance.interstitial;
@@ -395,7 +395,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B11_PanelButtonsOfTheInputSystem()
+	public void PanelButtonsOfTheInputSystem()
 	{
 		StartBike(1);
 		Run("call InputSystem1.click_on_later\ncall InputSystem1.SetFalse Speed\ncall InputSystem1.click_on_watchVideoToRevive");
@@ -416,7 +416,7 @@ public class BikeTests : Harness
 	}
 
 	[Fact]
-	public void B12_SceneScripts()
+	public void SceneScripts()
 	{
 		StartBike(1);
 		RMCSkidmarks skid = Get<RMCSkidmarks>("Skidmarks");

@@ -18,7 +18,7 @@ public class CarTests : Harness
 	static WheelCollider Wheel(int i) { return Player.transform.Find("Wheel_Colliders").GetChild(i).GetComponent<WheelCollider>(); }
 
 	[Fact]
-	public void C1_LevelStartSpawnsTheCarAndSetsCanvasMirrorAndSteering()
+	public void LevelStartSpawnsTheCarAndSetsCanvasMirrorAndSteering()
 	{
 		StartCar("Day_Car", 5, "Control_Car", "Right");
 		Transform levels = Obj("Levels_Car").transform;
@@ -37,7 +37,7 @@ public class CarTests : Harness
 	}
 
 	[Fact]
-	public void C2_CarTrainingWalksTheTenStepsWithGearAndMirrors()
+	public void CarTrainingWalksTheTenStepsWithGearAndMirrors()
 	{
 		StartCar("Day_Car", 0);
 		Assert.False(Obj("Canvas").activeSelf);
@@ -64,7 +64,7 @@ public class CarTests : Harness
 	}
 
 	[Fact]
-	public void C3_CarRulesReadTheCarsInput()
+	public void CarRulesReadTheCarsInput()
 	{
 		StartCar("Day_Car", 3);
 		Run("call InputSystem.Leftindicator\nwait 0.1\nenter LeftTurn\nenter BackWard");
@@ -98,7 +98,7 @@ public class CarTests : Harness
 	}
 
 	[Fact]
-	public void C3_ParkingHasItsOwnMessagesAndIgnoresCones()
+	public void ParkingHasItsOwnMessagesAndIgnoresCones()
 	{
 		StartCar("Day_Parking", 20);
 		Assert.Null(GameObject.Find("Levels_Car"));
@@ -121,7 +121,7 @@ public class CarTests : Harness
 	}
 
 	[Fact]
-	public void C4_CarPauseSteeringSwapMirrorAndExtraChance()
+	public void CarPauseSteeringSwapMirrorAndExtraChance()
 	{
 		StartCar("Day_Parking", 16);
 		Run("call InputSystem.Throttle\ncall InputSystem.ThrottleRelease");

@@ -9,7 +9,7 @@ public class MenuTests : Harness
 	static Color32 Tint(Transform t) { return t.GetComponent<Image>().color; }
 
 	[Fact]
-	public void M1_OpeningTheMenuFollowsTheSavedPreferences()
+	public void OpeningTheMenuFollowsTheSavedPreferences()
 	{
 		Start("MenuScene", "BestScore", "7", "Gender", "FeMale", "Control_Bike", "Right", "Control_Car", "Right", "Music", "0", "Sound", "0");
 		Assert.Equal("Best Score : 7", Text("BestScoreText"));
@@ -24,7 +24,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M2_MusicAndSoundTogglesSaveAndPlay()
+	public void MusicAndSoundTogglesSaveAndPlay()
 	{
 		Start("MenuScene");
 		Assert.True(Get<AudioSource>("Music").isPlaying);
@@ -40,7 +40,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M3_ControlsHighlightTheChosenSideAndSwitchGroups()
+	public void ControlsHighlightTheChosenSideAndSwitchGroups()
 	{
 		Start("MenuScene");
 		Run("call CanvasManager.Controlles RightString\ncall CanvasManager.Controlles LeftHandle\ncall CanvasManager.BikeHandle");
@@ -56,7 +56,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M4_GenderTogglesAndIsSaved()
+	public void GenderTogglesAndIsSaved()
 	{
 		Start("MenuScene");
 		Run("call CanvasManager.MaleFemaleSelection");
@@ -68,7 +68,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M5_RoadSignTabsShowOnePage()
+	public void RoadSignTabsShowOnePage()
 	{
 		Start("MenuScene");
 		Run("call CanvasManager.Warning_sign\ncall CanvasManager.disableobjects WarningTab");
@@ -80,7 +80,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M6_VehicleChoiceLightsStarsLocksLevelsAndFillsProgress()
+	public void VehicleChoiceLightsStarsLocksLevelsAndFillsProgress()
 	{
 		Start("MenuScene", "LevelID", "5", "StarCar2", "3", "StarBike0", "3", "LevelID_Bike", "14", "LevelID_Scooty", "2");
 		Run("call CanvasManager.SelectVehicles Car\ncall CanvasManager.vehicles\nwait 1");
@@ -100,7 +100,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M7_LockedLevelAlertsAndOpenLevelLoadsItsScene()
+	public void LockedLevelAlertsAndOpenLevelLoadsItsScene()
 	{
 		Start("MenuScene", "LevelVehicle", "Car", "LevelID", "14");
 		Run("call CanvasManager.SelectLevel 15");
@@ -117,7 +117,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M8_WrittenTestScoresTwentyQuestionsAndGivesTheResult()
+	public void WrittenTestScoresTwentyQuestionsAndGivesTheResult()
 	{
 		Start("MenuScene");
 		Run("call CanvasManager.setActiveTrue WritingCanvas\ncall CanvasManager.TryAgain");
@@ -143,7 +143,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M8_HindiQuestionsShowInTheHindiFontWithTheirOwnSign()
+	public void HindiQuestionsShowInTheHindiFontWithTheirOwnSign()
 	{
 		Start("MenuScene");
 		string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources", "Hindi.txt"));
@@ -161,7 +161,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M8_EveryLineOfTheEnglishFileIsDrawn()
+	public void EveryLineOfTheEnglishFileIsDrawn()
 	{
 		Start("MenuScene");
 		var seen = new HashSet<string>();
@@ -175,7 +175,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M9_ExitPanelEmojisRatingLinksAndQuit()
+	public void ExitPanelEmojisRatingLinksAndQuit()
 	{
 		Start("MenuScene");
 		Run("call CanvasManager.setActiveTrue Exitpanel\ncall CanvasManager.Rate_emoj 2\ncall CanvasManager.Rate_emoj 5\nwait 0.5");
@@ -193,7 +193,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M10_EscapeClosesTheTopDialogThenPressesTheBackButton()
+	public void EscapeClosesTheTopDialogThenPressesTheBackButton()
 	{
 		Start("MenuScene", "LevelVehicle", "Bike");
 		Run("call CanvasManager.SelectLevel 4\nkey Escape\nwait 0.6");
@@ -208,7 +208,7 @@ public class MenuTests : Harness
 	}
 
 	[Fact]
-	public void M11_ClickSoundPlaysOnlyWhileSoundIsOn()
+	public void ClickSoundPlaysOnlyWhileSoundIsOn()
 	{
 		Start("MenuScene");
 		AudioSource click = Get<AudioSource>("SoundManager");
