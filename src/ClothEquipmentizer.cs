@@ -23,20 +23,20 @@ public class ClothEquipmentizer : MonoBehaviour
 		//この SkinnedMeshRenderer コンポーネントを取得
 		var smr = GetComponent<SkinnedMeshRenderer>();
 		//この SkinnedMeshRenderer コンポーネントのボーンの配列
-		var tt = smr.bones;
-		for(var i=0; i<tt.Length; ++i){
-			var name = tt[i].name;
+		var bones = smr.bones;
+		for(var i=0; i<bones.Length; ++i){
+			var name = bones[i].name;
 			Transform bone;
 			//同名のボーンがない場合は debug break
 			if( !dict.TryGetValue(name, out bone) ) {
 				Debug.LogError("failed to get bone: "+ name);
 				Debug.Break();
 			} else {
-				tt[i] = bone;
+				bones[i] = bone;
 			}
 		}
 		//この SkinnedMeshRenderer コンポーネントのボーンの配列を更新
-		smr.bones = tt;
+		smr.bones = bones;
 	}
 
 	void Update()

@@ -662,7 +662,7 @@ public class PauseMen : MonoBehaviour
         // The panel is shown before the request is awaited, so it is visible while the check is
         // pending.
         RewardedVideoAdsPanel.SetActive(true);
-        RewardedVideoAdsPanel_TOP_text.gameObject.transform.GetComponent<Text>().text = "Get Extra Chance";
+        RewardedVideoAdsPanel_TOP_text.text = "Get Extra Chance";
         yield return www;
         // A request error shows only Try Again. A ready ad shows only Watch. Otherwise both stay
         // hidden and WaitForVideo polls.
